@@ -287,8 +287,8 @@ public class LevelManager : MonoBehaviour {
             panelDifficulty[i].GetComponent<Text>().text = StaticLanguage.stageDifficulty[i];
             panelTitle[i].GetComponent<Text>().font = mfont;
             panelDifficulty[i].GetComponent<Text>().font = mfont;
-            Progress[i].GetComponentInChildren<Text>().font = mfont;
-            Progress[i].GetComponentInChildren<Text>().fontSize = lockFontSize;
+            Progress[i].GetComponentInChildren<Text>(true).font = mfont;
+            Progress[i].GetComponentInChildren<Text>(true).fontSize = lockFontSize;
         }
         Star.GetComponentInChildren<Text>().font = mfont;
         for (int i = 0;i< lockNumber.Count; i++) {

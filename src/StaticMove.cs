@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -8,6 +9,12 @@ using UnityEngine.UI;
 /// </summary>
 public static class StaticMove
 {
+    /// <summary>
+    /// The latest fade of each object: an older fade of the same object stops when a newer one
+    /// starts, so a fade-in is never switched off by the end of the fade-out before it.
+    /// </summary>
+    static readonly Dictionary<GameObject, object> fades = new Dictionary<GameObject, object>();
+
     /// <summary>
     /// Moves the object's anchoredPosition from where it is to target as the curve runs from 0 to 1.
     /// </summary>
@@ -88,6 +95,9 @@ public static class StaticMove
 
     static IEnumerator Fade(GameObject obj, Graphic[] graphics, bool show, float alpha, float seconds)
     {
+        object fade = new object();
+        fades[obj] = fade;
+
         float[] start = new float[graphics.Length];
         for (int i = 0; i < graphics.Length; i++)
             start[i] = show ? 0f : graphics[i].color.a;
@@ -97,7 +107,10 @@ public static class StaticMove
             for (int i = 0; i < graphics.Length; i++)
                 SetAlpha(graphics[i], start[i] + (alpha - start[i]) * (t / seconds));
             yield return null;
+            if (!fades.TryGetValue(obj, out object latest) || latest != fade)
+                yield break;
         }
+        fades.Remove(obj);
         for (int i = 0; i < graphics.Length; i++)
             SetAlpha(graphics[i], alpha);
 

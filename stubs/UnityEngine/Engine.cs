@@ -132,6 +132,8 @@ namespace UnityEngine
 			}
 			foreach (GameObject go in objects.Skip(first).ToList())
 				AwakeObject(go);
+			// Objects destroyed in Awake (later copies of kept managers) go before any Start, as in the engine.
+			DestroyQueued();
 		}
 
 		static List<MonoBehaviour> LiveBehaviours()
@@ -320,9 +322,13 @@ namespace UnityEngine
 					return;
 				}
 				IEnumerator top = stack.Peek();
-				bool moved = false;
-				Engine.Guard(() => moved = top.MoveNext());
-				if (owner == null)
+				bool moved = false, failed = true;
+				Engine.Guard(() =>
+				{
+					moved = top.MoveNext();
+					failed = false;
+				});
+				if (failed || owner == null)
 				{
 					done = true;
 					return;

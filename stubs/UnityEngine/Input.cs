@@ -56,9 +56,12 @@ namespace UnityEngine
 			Input.mousePosition = position;
 		}
 
-		/// <summary>The button a tap on the object presses: its own or its nearest parent's.</summary>
+		/// <summary>The button a tap on the object presses: its own, the first of its children's, or its nearest parent's.</summary>
 		public static Button ButtonOf(GameObject go)
 		{
+			Button inside = go.GetComponentInChildren<Button>();
+			if (inside != null)
+				return inside;
 			for (Transform t = go.transform; t != null; t = t.parent)
 			{
 				Button b = t.GetComponent<Button>();

@@ -340,6 +340,8 @@ namespace UnityEngine
 
 		static GameObject CopyTree(GameObject source, Transform parent, Dictionary<object, object> map)
 		{
+			// the children as they are before the copy is parented (it may go under the source itself)
+			List<Transform> children = source.transform.children.ToList();
 			var copy = new GameObject(source.name);
 			copy.activeSelfValue = source.activeSelfValue;
 			map[source] = copy;
@@ -356,7 +358,7 @@ namespace UnityEngine
 				copy.components.Add(clone);
 				map[c] = clone;
 			}
-			foreach (Transform child in source.transform.children.ToList())
+			foreach (Transform child in children)
 				CopyTree(child.gameObject, copy.transform, map);
 			return copy;
 		}

@@ -283,6 +283,7 @@ public class Analytics : MonoBehaviour
 	private void RegisterUser() {
         if (PlayerPrefs.HasKey("audienceid")) {
             SetLoopData();
+            StartSession();
         } else {
             StartCoroutine(RegisteringUser());
         }

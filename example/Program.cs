@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using StandIns;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
@@ -35,10 +36,11 @@ public static class Program
         return Engine.Live.LastOrDefault(go => go.name == name && go.activeInHierarchy);
     }
 
-    /// <summary>Each active object that shows a text or takes a tap, with its position and text.</summary>
+    /// <summary>Each active object that shows a text or takes a tap or a drag, with its position and text.</summary>
     public static string Show()
     {
-        var lines = Engine.Live.Where(go => go.activeInHierarchy && (go.GetComponent<Text>() != null || go.GetComponent<Button>() != null)).Select(go =>
+        var lines = Engine.Live.Where(go => go.activeInHierarchy && (go.GetComponent<Text>() != null || go.GetComponent<Button>() != null
+            || go.GetComponent<IDragHandler>() != null)).Select(go =>
         {
             Vector3 p = go.transform.position;
             string line = string.Format(CultureInfo.InvariantCulture, "{0} ({1:0}, {2:0})", go.name, p.x, p.y);
@@ -48,6 +50,8 @@ public static class Program
             Button button = go.GetComponent<Button>();
             if (button != null)
                 line += button.enabled ? " [button]" : " [button disabled]";
+            if (go.GetComponent<IDragHandler>() != null)
+                line += " [drag]";
             return line;
         });
         return string.Join("\n", lines);

@@ -192,7 +192,7 @@ public class BoardManager : MonoBehaviour
         // level of 165 in chart 2 gives level 5, shown as "06".
         level = StaticData._chosen_level - (80 * chart);
         // handle different order in debug scene
-        if (!PlayerPrefs.HasKey("new"))
+        if (!PlayerPrefs.HasKey("new") && chart < 14)
         {
             // Without the "new" preference the chart is mapped through old_order, so the level
             // offset has to use the mapped chart too. Otherwise the local index would not match
@@ -219,7 +219,7 @@ public class BoardManager : MonoBehaviour
             gaChart = "" + (chart + 1);
         }
         // handle different order in debug scene
-        if (!PlayerPrefs.HasKey("new"))
+        if (!PlayerPrefs.HasKey("new") && chart < 14)
         {
             // This overrides the gaChart set just above, so analytics names the chart through the
             // same old_order mapping that LoadLevel uses.
@@ -687,7 +687,7 @@ public class BoardManager : MonoBehaviour
         JSONNode GameJson = JSON.Parse(StaticData.GameJSON_levels[chart].text);
 
         // for debug scene, handle different order
-        if (!PlayerPrefs.HasKey("new"))
+        if (!PlayerPrefs.HasKey("new") && chart < 14)
         {
             GameJson = JSON.Parse(StaticData.GameJSON_levels[StaticData.old_order[chart]].text);
         }

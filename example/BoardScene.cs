@@ -11,9 +11,6 @@ public static class BoardScene
 {
     public static void Build()
     {
-        // a copy destroys itself if one came along from an earlier scene
-        new GameObject("HintManager").AddComponent<HintManager>();
-
         GameObject canvas = global::Build.Canvas("Board");
         BoardManager bm = canvas.AddComponent<BoardManager>();
         CorePauseMenu pause = canvas.AddComponent<CorePauseMenu>();
@@ -126,8 +123,6 @@ public static class BoardScene
             int pos = i;
             global::Build.Button(bm.DebugContainer, "Debug " + i, () => bm.OpenFromDebug(pos), 0f, 90f - 50f * i, 200f, 40f);
         }
-        GameObject debug = bm.DebugContainer;
-        global::Build.Button(debug, "DebugClose", () => debug.SetActive(false), 0f, -120f, 200f, 40f);
         bm.DebugContainer.SetActive(false);
 
         BuildTutorial(canvas, tm, bm);

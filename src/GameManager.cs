@@ -85,7 +85,6 @@ public class GameManager : MonoBehaviour
     {
         if (StaticData.comingSoon)
         {
-            bm.SizePositionSet(BOTTOM, TOP);
             return;
         }
         level = bm.LoadLevel().Value;

@@ -8,18 +8,16 @@ using Xunit;
 /// <summary>The chart menu: one stage's 80 levels on 4 pages, with progress, stars and locks.</summary>
 public class ChartMenuTests
 {
-    /// <summary>Stage 1 with 12 levels done; saved stars 3, 2, 1 for levels 1-3 (others count 3).</summary>
+    /// <summary>MainMenu -> Play -> LevelMenu -> Stage 1, with 12 levels done; saved stars 3, 2, 1 for levels 1-3 (others count 3).</summary>
     static void OpenStageOne()
     {
         File.WriteAllText(Harness.SaveFile, "{\"json_save\":\"{\\\"c\\\":0,\\\"l\\\":{\\\"b0\\\":12},\\\"s\\\":30,\\\"se\\\":3,\\\"dse\\\":0}\","
             + "\"json_history\":\"{\\\"b0\\\":{\\\"l0\\\":3,\\\"l1\\\":2,\\\"l2\\\":1}}\",\"language\":\"English\",\"new\":\"0\"}");
         Harness.Launch(keepSave: true);
-        Harness.Wait(2f);
-        StaticData.chartProgress[0] = 12;
-        StaticData.chartNumber = 0;
-        StaticData.panelName = "Stage 1";
-        if (StaticLanguage.font == null) StaticLanguage.font = Build.TitanFont; // TEMP until MainMenu
-        SceneManager.LoadScene("ChartMenu");
+        Harness.Wait(3f);
+        Assert.True(Harness.Tap("Play"));
+        Harness.Wait(3f);
+        Assert.True(Harness.Tap("Stage 1"));
         Harness.Wait(2f);
     }
 
@@ -43,7 +41,8 @@ public class ChartMenuTests
     public void ShowsProgressChangesPagesAndOpensALevel()
     {
         OpenStageOne();
-        Assert.Equal("Stage 1", Harness.TextOf("Title"));
+        Assert.Equal(StaticLanguage.stageName[0], Harness.TextOf("Title"));
+        Assert.Equal(12, StaticData.chartProgress[0]);
 
         // Done levels with their saved stars (3 when none is saved), the current level, locked ones.
         Assert.Equal(new[] { 3, 2, 1, 3 }, new[] { 1, 2, 3, 12 }.Select(n => Count("Level " + n, "LevelStar(Clone)")));

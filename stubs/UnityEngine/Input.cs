@@ -71,7 +71,7 @@ namespace UnityEngine
 			return null;
 		}
 
-		/// <summary>Touch down, then up with a click of the button, if it is enabled and active. Returns whether it was pressed.</summary>
+		/// <summary>Touch down, then up with a click of the button, if it is enabled, active and shown. Returns whether it was pressed.</summary>
 		public static bool Tap(GameObject go)
 		{
 			Vector2 p = ScreenPosition(go);
@@ -79,12 +79,19 @@ namespace UnityEngine
 			Engine.Step();
 			Touch(p, TouchPhase.Ended);
 			Button button = ButtonOf(go);
-			bool pressed = button != null && button.enabled && button.gameObject.activeInHierarchy;
+			bool pressed = button != null && button.enabled && button.gameObject.activeInHierarchy && Shown(go) && Shown(button.gameObject);
 			if (pressed)
 				Engine.Guard(() => button.onClick.Invoke());
 			Engine.Step();
 			Input.touches = new Touch[0];
 			return pressed;
+		}
+
+		/// <summary>Whether the object has a size on the screen (an object shrunk to nothing takes no tap).</summary>
+		static bool Shown(GameObject go)
+		{
+			Vector3 scale = go.transform.lossyScale;
+			return scale.x != 0f && scale.y != 0f;
 		}
 
 		/// <summary>A one-finger drag on the object by delta canvas units over that many frames of movement.</summary>

@@ -166,11 +166,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed);
-		}
-
 		public T GetComponentInChildren<T>(bool includeInactive = false)
 		{
 			return GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
@@ -230,11 +225,6 @@ namespace UnityEngine
 			return gameObject.GetComponent<T>();
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
-		}
-
 		public T GetComponentInChildren<T>(bool includeInactive = false)
 		{
 			return gameObject.GetComponentInChildren<T>(includeInactive);
@@ -273,13 +263,6 @@ namespace UnityEngine
 		{
 			if (routine != null)
 				routine.done = true;
-		}
-
-		public void StopAllCoroutines()
-		{
-			foreach (Coroutine co in Engine.routines)
-				if (co.owner == this)
-					co.done = true;
 		}
 
 		/// <summary>Calls the named method of this behaviour after that much game time.</summary>

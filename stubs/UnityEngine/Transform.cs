@@ -22,7 +22,6 @@ namespace UnityEngine
 		public Transform parent
 		{
 			get { return parentValue; }
-			set { SetParent(value); }
 		}
 
 		public Transform root

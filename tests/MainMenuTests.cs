@@ -102,7 +102,7 @@ public class MainMenuTests
     [Fact]
     public void TutorialPagesAndCloses()
     {
-        TutorialManager tuto = Open("tutoButton").GetComponent<TutorialManager>();
+        Open("tutoButton");
         Assert.Equal("1", Harness.TextOf("TutoPage"));
         Assert.Null(Program.Find("PreviousTuto"));
         Harness.Tap("NextTuto");
@@ -110,7 +110,7 @@ public class MainMenuTests
         Harness.Tap("NextTuto");
         Harness.Wait(1);
         Assert.Equal("3", Harness.TextOf("TutoPage"));
-        Assert.Equal(StaticLanguage.tutorialSentence[2], tuto.tutoText.text);
+        Assert.Equal(StaticLanguage.tutorialSentence[2], Harness.TextOf("TutoText"));
         Assert.Null(Program.Find("NextTuto"));
         Harness.Tap("PreviousTuto");
         Harness.Wait(1);

@@ -278,9 +278,9 @@ public static class BoardScene
         tm.RightArrow = global::Build.Button(tm.TutoBody, "RightArrow", tm.NextTuto, 140f, -190f, 44f, 44f).gameObject;
         // three texts: the step shown, "/", the number of steps
         tm.ViewBody = global::Build.Obj(tm.TutoBody, "ViewBody", 0f, -190f, 90f, 30f);
-        global::Build.Text(tm.ViewBody, "TutoView", -25f, 0f, 30f, 22).text = "1";
-        global::Build.Text(tm.ViewBody, "TutoViewSlash", 0f, 0f, 20f, 22).text = "/";
-        global::Build.Text(tm.ViewBody, "TutoViewCount", 25f, 0f, 30f, 22).text = "3";
+        global::Build.Text(tm.ViewBody, "TutoPage", -25f, 0f, 30f, 22).text = "1";
+        global::Build.Text(tm.ViewBody, "TutoSlash", 0f, 0f, 20f, 22).text = "/";
+        global::Build.Text(tm.ViewBody, "TutoPages", 25f, 0f, 30f, 22).text = "3";
         tm.TutoClose = global::Build.Button(tm.TutoBody, "TutoClose", tm.CloseTutorial, 150f, 200f, 36f, 36f).gameObject;
         tm.TutoContainer.SetActive(false);
     }

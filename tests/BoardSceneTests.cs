@@ -42,10 +42,10 @@ public class BoardSceneTests
         Harness.Tap("WatchButton");
         Harness.Wait(1f);
         Assert.False(Shown("tutoFirstContainer"));
-        Assert.Equal("1", Harness.TextOf("TutoView"));
+        Assert.Equal("1", Harness.TextOf("TutoPage"));
         Harness.Tap("RightArrow");
         Harness.Wait(1f);
-        Assert.Equal("2", Harness.TextOf("TutoView"));
+        Assert.Equal("2", Harness.TextOf("TutoPage"));
         Assert.Equal(StaticLanguage.tutorialSentence[1], Harness.TextOf("TutoText"));
         Harness.Tap("TutoClose");
         Harness.Wait(1f);

@@ -428,7 +428,7 @@ public class Analytics : MonoBehaviour
         yield return new WaitForSeconds (4);
         bool firstLaunch = StaticData.showFirstTuto;
         if (firstLaunch) {
-            PlayerPrefs.SetString("new", DateTime.Now.ToString("HH:mm:ss dd/MM/yyyy"));
+            PlayerPrefs.SetString("new", DateTime.Now.ToString("HH:mm:ss dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
         } else {
             if (!PlayerPrefs.HasKey("new")) {
                 yield break;
@@ -436,8 +436,6 @@ public class Analytics : MonoBehaviour
             if (PlayerPrefs.GetString("new") == "0") {
                 yield break;
             }
-            // ParseExact throws if the stored value does not match the format written on the first
-            // launch.
             DateTime firstDate = DateTime.ParseExact(PlayerPrefs.GetString("new"), "HH:mm:ss dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
             for (int i = 3; i < 8; i++) {
                 // Example: 4.5 days after the first launch logs D3 and D4, and each sets a key so

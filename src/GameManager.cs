@@ -391,6 +391,7 @@ public class GameManager : MonoBehaviour
             if (occupant[c] >= 0) { ToTray(blocks[occupant[c]]); }
         }
         Place(block, block.solution);
+        moves++;
         PlaySound("hint");
         hints++;
         CheckWin();

@@ -134,6 +134,9 @@ public class ScrollHorizontalManager : MonoBehaviour, IBeginDragHandler
 		else if(panelPos > 200 && lm.panelView == 0 || 
 			        lm.panelView == 1 && panelPos < -200)
 		{
+			// Past the edge the scroll rect springs back by itself; the vertical lists scroll again.
+			for (int i = 0; i < 2; i++)
+				ScrollVertical[i].enabled = true;
 			yield break;
 		}
 

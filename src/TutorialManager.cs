@@ -114,6 +114,7 @@ public class TutorialManager : MonoBehaviour
         tutoView = 0;
         TutoImage.GetComponent<Image>().sprite = tutoSprite[tutoView];
         viewText[0].text = (tutoView + 1).ToString();
+        tutoText.text = StaticLanguage.tutorialSentence[tutoView];
         StartCoroutine(ShowTutorial());
     }
 

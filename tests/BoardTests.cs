@@ -94,6 +94,7 @@ public class BoardTests
         Wait(0.5f);
         Assert.Equal(CellOf(SolutionBlocks()[0][0]), Pos("Block 1"));
         Assert.Equal(1, Gm.hints);
+        Assert.Equal(1, Gm.moves);
         Assert.Equal(2, HintManager.instance.hintLeft);
     }
 

@@ -71,6 +71,10 @@ public class LevelMenuTests
         Harness.Drag("Stage 3", -200, 0);
         Harness.Wait(1);
         Assert.Equal(1, lm.panelView);
+        Harness.Drag("Stage 16", -150, 0);
+        Harness.Wait(1);
+        Assert.Equal(1, lm.panelView);
+        Assert.True(Program.Find("ScrollVertical 2").GetComponent<ScrollRect>().enabled);
     }
 
     [Fact]

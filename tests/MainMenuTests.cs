@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.IO;
 using UnityEngine;
@@ -21,8 +22,14 @@ public class MainMenuTests
     [Fact]
     public void LaunchSavesAndTakesTheSystemLanguage()
     {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("ru-RU");
         Harness.Launch(language: SystemLanguage.Russian);
-        Harness.Wait(2);
+        Harness.Wait(5);
+        PlayerPrefs.SetString("json_save", SaveManager.init_json_save);
+        Harness.Launch(keepSave: true, language: SystemLanguage.Russian);
+        Harness.Wait(5);
+        CultureInfo.CurrentCulture = culture;
         Assert.True(File.Exists(Harness.SaveFile));
         Assert.True(PlayerPrefs.HasKey("first_version") && PlayerPrefs.HasKey("install_date"));
         Assert.Equal("Russian", PlayerPrefs.GetString("language"));
@@ -119,6 +126,8 @@ public class MainMenuTests
         Harness.Wait(1);
         Assert.Null(Program.Find("TutoBody"));
         Assert.True(Harness.Tap("tutoButton"));
+        Harness.Wait(1);
+        Assert.Equal(StaticLanguage.tutorialSentence[0], Harness.TextOf("TutoText"));
     }
 
     [Fact]

@@ -106,7 +106,8 @@ public static class MainMenuScene
         GameObject container = tuto.TutoContainer = global::Build.Obj(canvasGo, "TutoContainer", 0, 0, 400, global::Build.CanvasHeight);
         tuto.TutoBG = global::Build.Button(container, "TutoBG", () => tuto.CloseTutorial(), 0, 0, 400, global::Build.CanvasHeight).gameObject;
         GameObject body = tuto.TutoBody = global::Build.Image(container, "TutoBody", 500, 30, 560, 760);
-        tuto.tutoTitleText = global::Build.Text(body, "TutoTitleText", 0, 320, 400, 50);
+        GameObject titleBar = global::Build.Image(body, "TutoTitleBar", 0, 320, 480, 70);
+        tuto.tutoTitleText = global::Build.Text(titleBar, "TutoTitleText", 0, 2, 400, 50);
         tuto.TutoTitleText = tuto.tutoTitleText.gameObject;
         GameObject instru = tuto.InstruBody = global::Build.Obj(body, "InstruBody", 0, 0, 520, 560);
         tuto.TutoImage = global::Build.Image(instru, "TutoImage", 0, 60, 400, 400);

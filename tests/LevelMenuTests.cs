@@ -60,6 +60,10 @@ public class LevelMenuTests
     public void ArrowAndSwipeChangePage()
     {
         LevelManager lm = Open();
+        Harness.Drag("Stage 1", 150, 0);
+        Harness.Wait(1);
+        Assert.Equal(200f, Program.Find("PanelController").transform.anchoredPosition.x);
+        Assert.True(Program.Find("ScrollVertical 1").GetComponent<ScrollRect>().enabled);
         Harness.Tap("rightArrowImage");
         Harness.Wait(1);
         Assert.Equal(1, lm.panelView);
@@ -71,10 +75,6 @@ public class LevelMenuTests
         Harness.Drag("Stage 3", -200, 0);
         Harness.Wait(1);
         Assert.Equal(1, lm.panelView);
-        Harness.Drag("Stage 16", -150, 0);
-        Harness.Wait(1);
-        Assert.Equal(1, lm.panelView);
-        Assert.True(Program.Find("ScrollVertical 2").GetComponent<ScrollRect>().enabled);
     }
 
     [Fact]

@@ -103,6 +103,9 @@ public static class MoPubAndroid
 
     private static MoPubBase.Consent.Status consentStatus = MoPubBase.Consent.Status.Unknown;
 
+    /// <summary>Interstitial ad units loaded and not shown yet.</summary>
+    private static readonly HashSet<string> loadedInterstitials = new HashSet<string>();
+
     /// <summary>True until consent is granted.</summary>
     public static bool ShouldShowConsentDialog
     {
@@ -115,11 +118,12 @@ public static class MoPubAndroid
         get { return consentStatus; }
     }
 
-    /// <summary>Consent back to Unknown, Calls emptied, MoPubManager handlers dropped.</summary>
+    /// <summary>Consent back to Unknown, Calls and loaded interstitials emptied, MoPubManager handlers dropped.</summary>
     public static void Reset()
     {
         consentStatus = MoPubBase.Consent.Status.Unknown;
         Calls.Clear();
+        loadedInterstitials.Clear();
         MoPubManager.ClearHandlers();
     }
 
@@ -168,12 +172,20 @@ public static class MoPubAndroid
     public static void RequestInterstitialAd(string adUnitId, string keywords = "", string userDataKeywords = "")
     {
         Record("RequestInterstitialAd", adUnitId);
-        Engine.Later(() => MoPubManager.InterstitialLoaded(adUnitId));
+        Engine.Later(() =>
+        {
+            loadedInterstitials.Add(adUnitId);
+            MoPubManager.InterstitialLoaded(adUnitId);
+        });
     }
 
+    /// <summary>Shows a loaded interstitial once: it is used up until it is requested and loaded again.</summary>
     public static void ShowInterstitialAd(string adUnitId)
     {
-        Record("ShowInterstitialAd", adUnitId);
+        if (loadedInterstitials.Remove(adUnitId))
+            Record("ShowInterstitialAd", adUnitId);
+        else
+            Record("ShowInterstitialAd", adUnitId + ": not loaded, nothing shown");
     }
 
     /// <summary>The video loads on a later frame (OnRewardedVideoLoadedEvent).</summary>

@@ -76,7 +76,11 @@ namespace UnityEngine.UI
 	{
 	}
 
-	/// <summary>A drag moves its content along the axes it scrolls, while it is enabled.</summary>
+	/// <summary>
+	/// A drag moves its content along the axes it scrolls, while it is enabled. Its bounds are where the
+	/// content still covers this object's own rect (anchors taken as centred): Clamped content stays
+	/// inside them, Elastic content let go outside them eases back over a few frames.
+	/// </summary>
 	public class ScrollRect : MonoBehaviour, IInitializePotentialDragHandler, IBeginDragHandler, IDragHandler, IEndDragHandler
 	{
 		public enum MovementType { Unrestricted, Elastic, Clamped }
@@ -86,6 +90,7 @@ namespace UnityEngine.UI
 		public bool vertical = true;
 		public MovementType movementType = MovementType.Elastic;
 		public bool inertia = true;
+		bool easing;
 
 		public void OnInitializePotentialDrag(PointerEventData eventData)
 		{
@@ -93,6 +98,7 @@ namespace UnityEngine.UI
 
 		public void OnBeginDrag(PointerEventData eventData)
 		{
+			easing = false;
 		}
 
 		public void OnDrag(PointerEventData eventData)
@@ -101,10 +107,36 @@ namespace UnityEngine.UI
 				return;
 			Vector2 d = eventData.delta * (Finger.canvasWidth / Screen.width);
 			content.anchoredPosition += new Vector2(horizontal ? d.x : 0f, vertical ? d.y : 0f);
+			if (movementType == MovementType.Clamped)
+				content.anchoredPosition += BackInside();
 		}
 
 		public void OnEndDrag(PointerEventData eventData)
 		{
+			easing = movementType == MovementType.Elastic;
+		}
+
+		void Update()
+		{
+			if (!easing || content == null)
+				return;
+			Vector2 back = BackInside();
+			easing = back.magnitude >= 0.5f;
+			content.anchoredPosition += easing ? back / 2f : back;
+		}
+
+		/// <summary>The move that brings the content inside its bounds, along the axes it scrolls.</summary>
+		Vector2 BackInside()
+		{
+			Vector2 view = transform.sizeDelta;
+			Vector2 p = content.anchoredPosition;
+			return new Vector2(horizontal ? Back(p.x, content.sizeDelta.x, view.x) : 0f, vertical ? Back(p.y, content.sizeDelta.y, view.y) : 0f);
+		}
+
+		static float Back(float position, float size, float view)
+		{
+			float room = Mathf.Max(size - view, 0f) / 2f;
+			return Mathf.Clamp(position, -room, room) - position;
 		}
 	}
 }

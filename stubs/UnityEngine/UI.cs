@@ -129,14 +129,17 @@ namespace UnityEngine.UI
 		Vector2 BackInside()
 		{
 			Vector2 view = transform.sizeDelta;
+			Vector2 viewPivot = transform.pivot;
 			Vector2 p = content.anchoredPosition;
-			return new Vector2(horizontal ? Back(p.x, content.sizeDelta.x, view.x) : 0f, vertical ? Back(p.y, content.sizeDelta.y, view.y) : 0f);
+			return new Vector2(horizontal ? Back(p.x, content.sizeDelta.x, content.pivot.x, view.x, viewPivot.x) : 0f, vertical ? Back(p.y, content.sizeDelta.y, content.pivot.y, view.y, viewPivot.y) : 0f);
 		}
 
-		static float Back(float position, float size, float view)
+		/// <summary>The move along one axis that keeps the content's top (right) edge no lower than the view's and its
+		/// bottom (left) edge no higher, each edge taken from its rect's pivot; smaller content is held as if it were the view's size.</summary>
+		static float Back(float position, float size, float pivot, float view, float viewPivot)
 		{
-			float room = Mathf.Max(size - view, 0f) / 2f;
-			return Mathf.Clamp(position, -room, room) - position;
+			float low = (1f - viewPivot) * view - (1f - pivot) * Mathf.Max(size, view);
+			return Mathf.Clamp(position, low, low + Mathf.Max(size - view, 0f)) - position;
 		}
 	}
 }

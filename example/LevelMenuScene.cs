@@ -55,7 +55,8 @@ public static class LevelMenuScene
             lm.ScrollVertical[p] = vertical;
             shm.ScrollVertical[p] = vScroll;
 
-            // 14 stages a page, one a row 80 apart, first row at the top; the list and its page hang from their top edges.
+            // 14 stages a page, one a row 80 apart, first row at the top; the list and its page hang
+            // from their top edges.
             lm.PanelParent[p] = global::Build.Obj(vertical, "PanelParent " + (p + 1), 0f, 0f, 400f, 14 * 80f + 40f);
             vScroll.content = lm.PanelParent[p].transform;
             vertical.transform.pivot = lm.PanelParent[p].transform.pivot = new Vector2(0.5f, 1f);

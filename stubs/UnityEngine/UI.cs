@@ -135,7 +135,8 @@ namespace UnityEngine.UI
 		}
 
 		/// <summary>The move along one axis that keeps the content's top (right) edge no lower than the view's and its
-		/// bottom (left) edge no higher, each edge taken from its rect's pivot; smaller content is held as if it were the view's size.</summary>
+		/// bottom (left) edge no higher, each edge taken from its rect's pivot; smaller content is held as if it were
+		/// the view's size.</summary>
 		static float Back(float position, float size, float pivot, float view, float viewPivot)
 		{
 			float low = (1f - viewPivot) * view - (1f - pivot) * Mathf.Max(size, view);

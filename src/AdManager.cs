@@ -293,6 +293,7 @@ public class AdManager : MonoBehaviour
         lastAd = Time.realtimeSinceStartup;
 
         MoPubAndroid.ShowInterstitialAd(startInterstitialID);
+        startLoaded = false;
     }
 
     //Rewarded video 

@@ -154,7 +154,7 @@ public class Analytics : MonoBehaviour
 		// placeholder id; otherwise the callback runs it once the id arrives.
 		if (!Application.RequestAdvertisingIdentifierAsync((advertisingId, trackingEnabled, error) => {
 			idfa = advertisingId;
-			idfa_limitad = trackingEnabled;
+			idfa_limitad = !trackingEnabled;
             RegisterUser();
 		})) {
             RegisterUser ();
@@ -197,7 +197,7 @@ public class Analytics : MonoBehaviour
             } catch {
                 fb_deferred_link = WWW.EscapeURL(json["target_url"].Value);
             }
-            FirebaseAnalytics.LogEvent("FB_install", fb_deferred_link, 0d);
+            FirebaseAnalytics.LogEvent("FB_install", "link", fb_deferred_link);
         }
         hasCheckedFBDeferredLink = true;
     }

@@ -553,7 +553,7 @@ public class BoardManager : MonoBehaviour
         optionsTitleText.fontSize = StaticLanguage.SetFontSize(optionsTitleText.text, optionsTitleText);
 
         // unlock
-        unlockTitleText.fontSize = StaticLanguage.SetFontSize(unlockText.text, unlockText);
+        unlockTitleText.fontSize = StaticLanguage.SetFontSize(unlockTitleText.text, unlockTitleText);
 
         // rate us
         rateUsText.fontSize = StaticLanguage.SetFontSize(rateUsText.text, rateUsText, 2);
@@ -1732,8 +1732,9 @@ public class BoardManager : MonoBehaviour
         }
         else
         {
-            CloseRateUsPopUp();
+            CloseRateUsPopUp(false);
             StartCoroutine(OpenAfterRateUsPopUp());
+            PlayerPrefs.SetInt("RateUs", 3);
         }
     }
 
@@ -1763,9 +1764,9 @@ public class BoardManager : MonoBehaviour
     {
         StartCoroutine(StaticMove.ChangeUIObjectOpacity(afterRateBG, false, 0f, 0.7f));
         StartCoroutine(StaticMove.MoveUIObjectFromAToB(afterRateBody, new Vector2(-600f, 40f), LeaveWithBounce, 0.4f));
-        // This returns after 0.4 s and never deactivates afterRateContainer. It is the only place
-        // that resumes play after rating.
+        // This is the only place that resumes play after rating.
         yield return new WaitForSeconds(0.4f);
+        afterRateContainer.SetActive(false);
         popUpAnim = false;
         gamePaused = false;
     }

@@ -379,8 +379,8 @@ public class ChartManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Only the edge pages change arrow visibility: page 0 hides the left arrow and page 3 hides
-    /// the right one. Pages 1 and 2 bring back an arrow that was hidden when leaving an edge.
+    /// Page 0 hides the left arrow and page 3 hides the right one. Any other page brings back an
+    /// arrow that was hidden when leaving an edge.
     /// </summary>
     void CheckArrow()
     {
@@ -399,11 +399,12 @@ public class ChartManager : MonoBehaviour
         {
             StartCoroutine(StaticMove.ChangeUIObjectScale(leftArrowImage, 0f, LeaveWithBounce, delay, false));            
         }
-        else if (panelView == 1 && !leftArrowVisible)
+        else if (!leftArrowVisible)
         {
             StartCoroutine(StaticMove.ChangeUIObjectScale(leftArrowImage, 1f, MoveWithBounce, delay, false));
         }
-        else if (panelView == 2 && !rightArrowVisible)
+
+        if (panelView != 3 && !rightArrowVisible)
         {
             StartCoroutine(StaticMove.ChangeUIObjectScale(rightArrowImage, 1f, MoveWithBounce, delay, false));
         }

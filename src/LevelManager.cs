@@ -565,7 +565,7 @@ public class LevelManager : MonoBehaviour {
 
         } else if (panelView == 1) {
             if (rightIs)
-                StartCoroutine(StaticMove.ChangeUIObjectScale(rightArrowImage, 0, MoveWithBounce, delay, false));
+                StartCoroutine(StaticMove.ChangeUIObjectScale(rightArrowImage, 0, LeaveWithBounce, delay, false));
 
             if (!leftIs) {
                 yield return new WaitForSeconds(0.5f);

@@ -417,7 +417,8 @@ public class MenuManager : MonoBehaviour {
 		StaticLanguage.language = stringLanguage;
 		
         // SetLanguage runs afterwards to pick the matching font and may still replace an unlisted
-        // language.
+        // language. The player's own pick is not the launch's, so Arabic is not skipped.
+        start = false;
         SetLanguage();
         SizePositionSet();
 	}

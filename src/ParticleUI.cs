@@ -89,19 +89,19 @@ public class ParticleUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Resets the pool so every prepared particle is inactive and available before emitting; runs
-    /// until animtime passes or isActive is cleared, and the null check stops it once this
-    /// component is destroyed.
+    /// Resets the pool so every prepared particle that is not still playing is available before
+    /// emitting; one still playing rejoins it when its coroutine ends. Runs until animtime passes
+    /// or isActive is cleared, and the null check stops it once this component is destroyed.
     /// </summary>
     public IEnumerator ConstantEmitter(int particlePerSecond, float lifetime, float animtime)
     {
-        deadCount = allParticles.Count;
         particlesDead.Clear();
-        for (int i = 0; i < deadCount; i++)
+        for (int i = 0; i < allParticles.Count; i++)
         {
-            allParticles[i].SetActive(false);
-            particlesDead.Add(allParticles[i]);
+            if (!allParticles[i].activeSelf)
+                particlesDead.Add(allParticles[i]);
         }
+        deadCount = particlesDead.Count;
 
         isActive = true;
         float time = 0f;

@@ -33,11 +33,9 @@ public class ScrollVerticalManager : MonoBehaviour, IBeginDragHandler
 			eventData.pointerDrag = ScrollHorizontal.gameObject; // the original drag is intercepted and redirected to the underlying scroller
 
 			ExecuteEvents.Execute(ScrollHorizontal.gameObject, eventData, ExecuteEvents.initializePotentialDrag);
-			ExecuteEvents.Execute(ScrollHorizontal.gameObject, eventData, ExecuteEvents.beginDragHandler);
-
-			// The horizontal manager is called directly so its swipe check starts for the
+			// This also reaches the horizontal manager, which starts its swipe check for the
 			// redirected drag.
-			ScrollHorizontal.GetComponent<ScrollHorizontalManager>().OnBeginDrag(eventData);
+			ExecuteEvents.Execute(ScrollHorizontal.gameObject, eventData, ExecuteEvents.beginDragHandler);
 		}
 		else if(!shm.panelMoving)
 		{

@@ -100,8 +100,9 @@ public class StaticLanguage : MonoBehaviour
 						// This keeps a 2-unit margin, and the test uses >=, so a message exactly
 						// at the limit still shrinks. For example, with a width of 300 and one
 						// line, sizes are tried until the total advance is 297 or less. Each step
-						// remeasures every character.
-						while (length >= sizeMax * sizeMultiplier - 2)
+						// remeasures every character. It stops at size 1, so a label two units wide
+						// or less, which nothing fits, still ends the loop.
+						while (size > 1 && length >= sizeMax * sizeMultiplier - 2)
 						{
 									size--;
 									length = CalculateLengthOfMessage(message, text, size);
@@ -244,15 +245,15 @@ public class StaticLanguage : MonoBehaviour
 									if (!PlayerPrefs.HasKey("new"))
 									{
 												stageName[3] = "Advanced";
-												stageDifficulty[4] = "block 3 to 6 levels";
+												stageDifficulty[3] = "block 3 to 6 levels";
 												stageName[4] = "Senior";
-												stageDifficulty[5] = "block 6 to 7 levels";
+												stageDifficulty[4] = "block 6 to 7 levels";
 												stageName[5] = "Expert";
-												stageDifficulty[6] = "block 7 to 8 levels";
+												stageDifficulty[5] = "block 7 to 8 levels";
 												stageName[6] = "Master";
-												stageDifficulty[7] = "block 8 to 9 levels";
+												stageDifficulty[6] = "block 8 to 9 levels";
 												stageName[7] = "Great Master";
-												stageDifficulty[8] = "block 9 to 10 levels";
+												stageDifficulty[7] = "block 9 to 10 levels";
 												stageName[8] = "Regular";
 												stageDifficulty[8] = "block 5 to 6 levels";
 									}

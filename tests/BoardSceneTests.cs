@@ -141,6 +141,7 @@ public class BoardSceneTests
         Assert.Contains("Thank", Harness.TextOf("rateUsThanksText"));
         Harness.Tap("afterRateBG");
         Harness.Wait(1f);
+        Assert.False(Shown("afterRateContainer"));
         Harness.Tap("ButtonSettings");
         Assert.True(Shown("settingsContainer"));
     }

@@ -31,6 +31,7 @@ public class GapsTests
         Harness.Wait(3);
         Harness.Tap("Play");
         Harness.Wait(3);
+        Assert.Equal("block 6 to 7 levels", Harness.TextOf("Stage 5 Difficulty"));
         Harness.Tap("rightArrowImage");
         Harness.Wait(2);
         Harness.Tap("Stage 15");

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -72,9 +74,14 @@ public class LevelMenuTests
         Harness.Wait(1);
         Assert.Equal(0, lm.panelView);
         Assert.Equal(200f, Program.Find("PanelController").transform.anchoredPosition.x);
+        TextWriter console = Console.Out;
+        var output = new StringWriter();
+        Console.SetOut(output);
         Harness.Drag("Stage 3", -200, 0);
         Harness.Wait(1);
+        Console.SetOut(console);
         Assert.Equal(1, lm.panelView);
+        Assert.Single(output.ToString().Split('\n'), line => line == "[sound] change");
     }
 
     [Fact]

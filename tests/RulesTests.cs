@@ -68,5 +68,7 @@ public class RulesTests
         Assert.Equal(30, StaticLanguage.SetFontSize("Short", label, 1));
         Assert.True(StaticLanguage.SetFontSize(longText, label, 2) > oneLine);
         Assert.True(StaticLanguage.SetFontSize("가나다라마바사아자", label, 1) < StaticLanguage.SetFontSize("abcdefghi", label, 1));
+        label.GetComponent<RectTransform>().sizeDelta = Vector2.zero;
+        Assert.Equal(1, StaticLanguage.SetFontSize("Short", label, 1));
     }
 }

@@ -43,6 +43,11 @@ namespace Firebase.Analytics
         {
             Record("LogEvent(" + name + ", " + parameterName + ", " + parameterValue.ToString(System.Globalization.CultureInfo.InvariantCulture) + ")");
         }
+
+        public static void LogEvent(string name, string parameterName, string parameterValue)
+        {
+            Record("LogEvent(" + name + ", " + parameterName + ", " + parameterValue + ")");
+        }
     }
 }
 

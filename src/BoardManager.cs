@@ -621,7 +621,7 @@ public class BoardManager : MonoBehaviour
         watchText.fontSize = fontSize;
 
         // win percent
-        if (StaticLanguage.styleLanguage == 1)
+        if (StaticLanguage.styleLanguage == styleLanguageEnum.Noto)
         {
             winPercent.fontSize = 26;
             winSentenceText1.fontSize = 18;
@@ -632,7 +632,7 @@ public class BoardManager : MonoBehaviour
                 winSentenceText2.fontSize = 15;
             }
         }
-        else if (StaticLanguage.styleLanguage == 2)
+        else if (StaticLanguage.styleLanguage == styleLanguageEnum.Molto)
         {
             winPercent.GetComponent<RectTransform>().anchoredPosition = new Vector2(-55, 28f);
         }

@@ -339,11 +339,11 @@ public class ChartManager : MonoBehaviour
         Font font = StaticLanguage.font;
         int pnlTextSize = 20;
 
-        if (StaticLanguage.styleLanguage == 0)
+        if (StaticLanguage.styleLanguage == styleLanguageEnum.Titan)
         {
             Title.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, 10f);            
         }
-        else if (StaticLanguage.styleLanguage == 1)
+        else if (StaticLanguage.styleLanguage == styleLanguageEnum.Noto)
         {
             pnlTextSize = 22;
             Title.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, 7f);
@@ -354,7 +354,7 @@ public class ChartManager : MonoBehaviour
                 Title.GetComponent<Text>().alignment = TextAnchor.UpperCenter;
             }
         }
-        else if(StaticLanguage.styleLanguage == 2)
+        else if(StaticLanguage.styleLanguage == styleLanguageEnum.Molto)
         {            
             Title.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, 7f);
 

@@ -259,16 +259,16 @@ public class LevelManager : MonoBehaviour {
     private void TextSet() {
         Font mfont = StaticLanguage.font;
         int generalFontsize = 14, lockFontSize = 14;
-        if (StaticLanguage.styleLanguage == 0) {
+        if (StaticLanguage.styleLanguage == styleLanguageEnum.Titan) {
             titleControllerY = 10f;
-        } else if (StaticLanguage.styleLanguage == 1) {
+        } else if (StaticLanguage.styleLanguage == styleLanguageEnum.Noto) {
             generalFontsize = 15;
             lockFontSize = 15;
             if (StaticLanguage.language != "Arabic")
                 titleControllerY = 7f;
             else
                 titleControllerY = 10f;
-        } else if (StaticLanguage.styleLanguage == 2) {
+        } else if (StaticLanguage.styleLanguage == styleLanguageEnum.Molto) {
             generalFontsize = 15;
             lockFontSize = 15;
             titleControllerY = 7f;
@@ -700,7 +700,7 @@ public class LevelManager : MonoBehaviour {
         // uses the third style.
         for (int i = 0; i < StaticLanguage.languageDefaultList.Length; i++) {
             if (StaticLanguage.languageDefaultList[i] == language) {
-                StaticLanguage.styleLanguage = 0;
+                StaticLanguage.styleLanguage = styleLanguageEnum.Titan;
                 StaticLanguage.font = titanFont;
                 return;
             }
@@ -708,13 +708,13 @@ public class LevelManager : MonoBehaviour {
 
         for (int i = 0; i < StaticLanguage.languageNotoList.Length; i++) {
             if (StaticLanguage.languageNotoList[i] == language) {
-                StaticLanguage.styleLanguage = 1;
+                StaticLanguage.styleLanguage = styleLanguageEnum.Noto;
                 StaticLanguage.font = notoFont;
                 return;
             }
         }
 
-        StaticLanguage.styleLanguage = 2;
+        StaticLanguage.styleLanguage = styleLanguageEnum.Molto;
         StaticLanguage.font = moltoFont;
 
     }

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class StaticLanguage : MonoBehaviour
 {
 			public static string language;
-			public static int styleLanguage = 0;
+			public static int styleLanguage = styleLanguageEnum.Titan;
 			// TUTORIAL
 			public static string tutorialTitle;
 			public static string tutorial;

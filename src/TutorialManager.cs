@@ -49,15 +49,15 @@ public class TutorialManager : MonoBehaviour
         tutoText.text = StaticLanguage.tutorialSentence[tutoView];
         Font font = StaticLanguage.font;
 
-        if (StaticLanguage.styleLanguage == 0)
+        if (StaticLanguage.styleLanguage == styleLanguageEnum.Titan)
         {
             TutoTitleText.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, 2);
         }
-        else if (StaticLanguage.styleLanguage == 1)
+        else if (StaticLanguage.styleLanguage == styleLanguageEnum.Noto)
         {
             TutoTitleText.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, 0);
         }
-        else if (StaticLanguage.styleLanguage == 2)
+        else if (StaticLanguage.styleLanguage == styleLanguageEnum.Molto)
         {
             TutoTitleText.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, 2);
         }

@@ -33,7 +33,7 @@ public class MainMenuTests
         Assert.True(File.Exists(Harness.SaveFile));
         Assert.True(PlayerPrefs.HasKey("first_version") && PlayerPrefs.HasKey("install_date"));
         Assert.Equal("Russian", PlayerPrefs.GetString("language"));
-        Assert.Equal(2, StaticLanguage.styleLanguage);
+        Assert.Equal(styleLanguageEnum.Molto, StaticLanguage.styleLanguage);
         Harness.Tap("tutoButton");
         Harness.Wait(1);
         Assert.Equal("РУКОВОДСТВО", Harness.TextOf("TutoTitleText"));

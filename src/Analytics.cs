@@ -373,7 +373,7 @@ public class Analytics : MonoBehaviour
 	/// order; a shorter prefab throws an index error.
 	/// </summary>
 	private void ShowGDPRConsent() {
-		GDPRcanvas = Instantiate (GDPRcanvasPrefab) as GameObject;
+		GDPRcanvas = Instantiate (GDPRcanvasPrefab);
 		Text[] texts = GDPRcanvas.GetComponentsInChildren<Text> (true);
 		texts [0].text = welcome [GDPR_language];
 		texts [1].text = tocontinueplaying [GDPR_language];

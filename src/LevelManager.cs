@@ -330,7 +330,7 @@ public class LevelManager : MonoBehaviour {
         // Difficulty text is kept at no more than 80% of the title size, e.g. title 20 limits info
         // to 16. The floor of 12 below is applied afterwards, so it can push info back above that
         // ratio.
-        while ((float)pInfoSize > (float)pTitleSize * 0.8f) {
+        while (pInfoSize > pTitleSize * 0.8f) {
             pInfoSize--;
         }
 

@@ -24,7 +24,7 @@ public class ParticleUI : MonoBehaviour
     {
         // Derives a vertical spread from the aspect ratio; with 1080x1920 the ratio is 0.5625,
         // giving 225.
-        float ratio = (float)Screen.width / (float)Screen.height;
+        float ratio = (float)Screen.width / Screen.height;
         screenHeight = 400 * ratio;
     }
 
@@ -81,8 +81,7 @@ public class ParticleUI : MonoBehaviour
         int nbPart = Mathf.CeilToInt(particlePerSecond * lifetime);
         for (int i = 0; i < nbPart; i++)
         {
-            GameObject particle;
-            particle = Instantiate(particlePrefab, Vector2.zero, Quaternion.identity, transform) as GameObject;
+            GameObject particle = Instantiate(particlePrefab, Vector2.zero, Quaternion.identity, transform);
             particle.SetActive(false);
             allParticles.Add(particle);
         }
@@ -205,8 +204,7 @@ public class ParticleUI : MonoBehaviour
         }
 
 
-        GameObject particle;
-        particle = Instantiate(particlePrefab, Vector2.zero, Quaternion.identity, transform) as GameObject;
+        GameObject particle = Instantiate(particlePrefab, Vector2.zero, Quaternion.identity, transform);
         StartCoroutine(ParticleCoroutine(particle, lifetime, speed, scale, rotation, color, decalage, shrink, slowdown, forceColor, constant, true));
     }
 

@@ -26,7 +26,7 @@ public class SaveManager : MonoBehaviour {
 			data = JSON.Parse(PlayerPrefs.GetString("json_save"));
 			result = false;
 		} else {
-			PlayerPrefs.SetString("first_version", Application.version.ToString());
+			PlayerPrefs.SetString("first_version", Application.version);
 		}
 
 		StaticData._session = data["se"].AsInt + 1;

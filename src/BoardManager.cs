@@ -260,7 +260,7 @@ public class BoardManager : MonoBehaviour
 
         if (Analytics.instance != null)
         {
-            Analytics.instance.GA("Level " + gaChart + "-" + gaLevel, string.Empty, string.Empty, 0); ;
+            Analytics.instance.GA("Level " + gaChart + "-" + gaLevel, string.Empty, string.Empty, 0);
         }
 
         // The buttons pop in only when coming from the menu scene. A reload after a win keeps them
@@ -1215,11 +1215,10 @@ public class BoardManager : MonoBehaviour
         hintText.text = hints.ToString();
 
         // calcul the number of minutes
-        int temp = Mathf.FloorToInt(timer / 60);
-        int minuteCpt = temp;
+        int minuteCpt = Mathf.FloorToInt(timer / 60);
 
         // calcul the number of seconds
-        float timerTemp = timer - (temp * 60);
+        float timerTemp = timer - (minuteCpt * 60);
         int secondCpt = Mathf.FloorToInt(timerTemp);
 
         // if there are less than 10 minutes to display

@@ -54,11 +54,6 @@ public class StaticLanguage : MonoBehaviour
 
 			public static Font font;
 
-			public StaticLanguage()
-			{
-
-			}
-
 			/// <summary>
 			/// These are the names SetTexts matches on. Each of the 25 entries also appears in
 			/// exactly one of the three lists below (12 + 11 + 2), so a language added here has to
@@ -118,8 +113,7 @@ public class StaticLanguage : MonoBehaviour
 						// The GetCharacterInfo out parameter overwrites this on every pass, so the
 						// initial value is never read.
 						CharacterInfo characterInfo = new CharacterInfo();
-						char[] array = message.ToCharArray();
-						foreach (char c in array)
+						foreach (char c in message)
 						{
 									// This asks the font to rasterise the glyph at this exact size
 									// first. With a dynamic font, GetCharacterInfo only finds

@@ -4,8 +4,8 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Parts that nothing started, and the legacy stage order on the second page.</summary>
-public class GapsTests
+/// <summary>A returning player's save: a session each launch, and the legacy stage order on the second page.</summary>
+public class ReturningPlayerTests
 {
     [Fact]
     public void RegisteredPlayerStartsASessionEachLaunch()
